@@ -61,6 +61,7 @@ public class TownTests : SceneTest
         PlayerPrefs.SetInt("Sterne", 3);
         spiel_2.Kauf_Sterne();
         Assert.Equal(2, PlayerPrefs.GetInt("Spiel_2"));
+        Assert.True(spiel_2.Aktivieren.activeSelf);
         Assert.False(spiel_2.gameObject.activeSelf);
     }
 

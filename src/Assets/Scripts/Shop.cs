@@ -19,6 +19,7 @@ public class Shop : MonoBehaviour
         if (SterneGekauft >= Sterne)
         {
             PlayerPrefs.SetInt(gameObject.name, 2);
+            Aktivieren.SetActive(true);
             this.gameObject.SetActive(false);
          
         }
