@@ -10,7 +10,7 @@ public class Zerstören : MonoBehaviour
 
     void FixedUpdate()
     {
-        x++;;
+        x++;
         if (x >= 100)
         {
             Destroy(this.gameObject);
