@@ -90,7 +90,7 @@ public class Progress : MonoBehaviour
 
         Skins.text = SkinCount + "/5";
 
-        Energy.value = (((float)Spiele + (float)Sterne + (float)GymCount + (float)FurnitureCount + (float)SkinCount) / (67f)) * 100f;
+        Energy.value = ((Spiele + Sterne + GymCount + FurnitureCount + SkinCount) / 67f) * 100f;
         Energy_text.text = (int)Energy.value + " %";
     }
 

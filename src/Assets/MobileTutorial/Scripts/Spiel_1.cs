@@ -97,7 +97,7 @@ public class Spiel_1 : MonoBehaviour
                 break;
             }
             
-            Image = Instantiate(Spawn_jetzt.spawnArt, Spawn_jetzt.spawnOrt.transform.localPosition, Spawn_jetzt.spawnOrt.transform.localRotation) as GameObject;
+            Image = Instantiate(Spawn_jetzt.spawnArt, Spawn_jetzt.spawnOrt.transform.localPosition, Spawn_jetzt.spawnOrt.transform.localRotation);
             Image.transform.SetParent(PrefabSpiel.transform, false);
             Image.GetComponent<Nach_Links>().Die_Richtung = Spawn_jetzt.spawnRichtung;
             Image.GetComponent<Nach_Links>().moveSpeed = Spawn_jetzt.spawnObjektSpeed;
