@@ -7,7 +7,7 @@ public class CarMove : MonoBehaviour
     private float friction = 0.95f;
     public float fuel = 2f;
 
-    private float xspeep;
+    private float xspeed;
 
     private bool right;
     private bool left;
@@ -16,13 +16,13 @@ public class CarMove : MonoBehaviour
     {
         if(right)
         {
-            xspeep += power;
+            xspeed += power;
             fuel -= power;
 
         }
         if(left)
         {
-            xspeep -= power;
+            xspeed -= power;
             fuel -= power;
 
         }
@@ -49,9 +49,9 @@ public class CarMove : MonoBehaviour
         }
         if(fuel<0)
         {
-            xspeep = 0;
+            xspeed = 0;
         }
-        xspeep *= friction;
-        transform.Translate(Vector3.right * -xspeep);
+        xspeed *= friction;
+        transform.Translate(Vector3.right * -xspeed);
     }
 }
